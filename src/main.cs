@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; attaching it adds no behaviour.
+/// </summary>
+public class main : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	 void OnDestroy ()
+	 {
+        
+       
+    }
+}
