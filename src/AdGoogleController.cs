@@ -67,7 +67,7 @@ public class AdGoogleController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Builds and requests a fresh top banner each time a scene finishes loading.
+    /// Builds and requests a fresh top banner and an interstitial each time a scene finishes loading.
     /// </summary>
     void OnLevelWasLoaded()
     {
@@ -78,6 +78,9 @@ public class AdGoogleController : MonoBehaviour {
 		AdRequest request = new AdRequest.Builder().AddTestDevice(tmTestId).Build();
 		// Load the banner with the request.
 		bannerView.LoadAd(request);
+		// LateUpdate shows the interstitial once it reports loaded.
+		interstitial = new InterstitialAd(googleAdsKey);
+		interstitial.LoadAd(request);
     }
 
     /// <summary>

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Bucket sprite holder. Stopa finds it by its tag "w" plus the column number, and it always starts
-/// on sprite1.
+/// Bucket of column nrWiadra. Stopa finds it by its tag "w" plus the column number. A tap asks Gra
+/// to flip the bucket, and it shows sprite1 in state 1 and sprite2 in state 2.
 /// </summary>
 public class Wiadro : MonoBehaviour {
 	SpriteRenderer spriteRenderer;
@@ -10,8 +10,10 @@ public class Wiadro : MonoBehaviour {
 	public Sprite sprite1;
 	public Sprite sprite2;
 	public int stanWiadra=1;
+	private Gra gra;
 	// Use this for initialization
 	void Start () {
+		gra = GameObject.FindWithTag ("Graglowna").GetComponent <Gra>();
 		spriteRenderer = GetComponent<SpriteRenderer>();
 		spriteRenderer.sprite = sprite1;
 	}
@@ -22,8 +24,13 @@ public class Wiadro : MonoBehaviour {
 	void OnTriggerStay2D (Collider2D other) {
 	}
 	void OnMouseDown () {	
+		if(nrWiadra==1){ gra.klikWiadro1 = 1; }
+		if(nrWiadra==2){ gra.klikWiadro2 = 1; }
+		if(nrWiadra==3){ gra.klikWiadro3 = 1; }
 	}
-	// Update is called once per frame 
-	void Update () {
+	// LateUpdate runs after Gra's Update, so the sprite shows the state flipped this frame
+	void LateUpdate () {
+		stanWiadra = nrWiadra==1 ? gra.stanWiadra : nrWiadra==2 ? gra.stanWiadra2 : gra.stanWiadra3;
+		spriteRenderer.sprite = stanWiadra==2 ? sprite2 : sprite1;
 	}
 }
