@@ -34,11 +34,29 @@ namespace UnityEngine
             Load(scene);
         }
 
-        static void Load(string scene)
+        /// <summary>Builds the scene (its scripts get OnLevelWasLoaded after a LoadLevel) and runs its
+        /// first frame, the one a player first sees.</summary>
+        static void Load(string scene, bool loaded = false)
         {
             Console.WriteLine("[scene " + scene + "]");
             level = scene;
             Scenes[scene]();
+            if (loaded)
+                foreach (GameObject g in Live())
+                    g.SendMessage("OnLevelWasLoaded");
+            Frame();
+        }
+
+        static void Starts()
+        {
+            foreach (GameObject g in Live())
+                foreach (MonoBehaviour script in g.components.OfType<MonoBehaviour>().Where(s => !s.started).ToList())
+                {
+                    script.started = true;
+                    IEnumerator routine = script.Call("Start") as IEnumerator;
+                    if (routine != null)
+                        script.StartCoroutine(routine);
+                }
         }
 
         internal static IEnumerable<GameObject> Live()
@@ -94,17 +112,11 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            foreach (GameObject g in Live())
-                foreach (MonoBehaviour script in g.components.OfType<MonoBehaviour>().Where(s => !s.started).ToList())
-                {
-                    script.started = true;
-                    IEnumerator routine = script.Call("Start") as IEnumerator;
-                    if (routine != null)
-                        script.StartCoroutine(routine);
-                }
+            time += Time.deltaTime;
+            Starts();
             Each("FixedUpdate");
             Each("Update");
-            foreach (var invoke in invokes.Where(i => i.Item3 <= time).ToList())
+            foreach (var invoke in invokes.Where(i => i.Item3 <= time + 0.0001f).ToList())
             {
                 invokes.Remove(invoke);
                 if (Alive(invoke.Item1))
@@ -126,7 +138,6 @@ namespace UnityEngine
                 }
             }
             Each("OnGUI");
-            time += Time.deltaTime;
             Input.Clear();
             foreach (GameObject g in destroyQueue.Distinct().ToList())
                 Kill(g);
@@ -139,9 +150,7 @@ namespace UnityEngine
                 coroutines.Clear();
                 string scene = nextLevel;
                 nextLevel = null;
-                Load(scene);
-                foreach (GameObject g in Live())
-                    g.SendMessage("OnLevelWasLoaded");
+                Load(scene, true);
             }
         }
 
