@@ -107,7 +107,8 @@ public class JobTests : Play
             }
             return gra.punkty >= 3;
         });
-        Assert.Equal("3", Get<GUIText>("punkty").text);
+        Do("wait 0.05");
+        Assert.Equal(gra.punkty.ToString(), Get<GUIText>("punkty").text);
         Until(() => gra.koniecGry);
         Assert.Contains(new[] { "w1", "w2", "w3" }, w => Get<Blink>(w).isActive);
         Until(() => Level == "koniecgry");
@@ -137,6 +138,7 @@ public class JobTests : Play
     [Fact]
     public void EndScreenShowsScoreBestUnlockAndReportsToTheLeaderboard()
     {
+        Start("Start");
         PlayerPrefs.SetInt("Punkty", 25);
         PlayerPrefs.SetInt("Best", 30);
         PlayerPrefs.SetInt("allpunkty", 60);
