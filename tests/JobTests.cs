@@ -109,7 +109,12 @@ public class JobTests : Play
         });
         Do("wait 0.05");
         Assert.Equal(gra.punkty.ToString(), Get<GUIText>("punkty").text);
-        Until(() => gra.koniecGry);
+        Until(() =>
+        {
+            if (Time.timeScale == 0)
+                Do("touch");
+            return gra.koniecGry;
+        });
         Assert.Contains(new[] { "w1", "w2", "w3" }, w => Get<Blink>(w).isActive);
         Until(() => Level == "koniecgry");
         Assert.Equal(gra.punkty, PlayerPrefs.GetInt("Punkty"));
