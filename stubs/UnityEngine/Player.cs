@@ -72,10 +72,9 @@ namespace UnityEngine
 
         public static void Tap(GameObject target)
         {
-            Input.touches = new[] { new Touch { phase = TouchPhase.Began } };
             target.SendMessage("OnMouseDown");
             target.SendMessage("OnMouseUp");
-            Frame();
+            Touch();
         }
 
         public static void Touch()
