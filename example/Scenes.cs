@@ -92,9 +92,7 @@ public static class Scenes
         Sprites(tytul, Enumerable.Range(0, 6).Select(i => "sprite" + i).ToArray());
         tytul.wybor = postac;
         GameObject dom = O("dom");
-        NowaGRa2 powrot = dom.AddComponent<NowaGRa2>();
-        powrot.stanKlawisza = 5;
-        powrot.wybor = postac;
+        dom.AddComponent<NowaGRa>().stanKlawisza = 5;
         dom.AddComponent<Wyrownaj>().homeButton = dom;
         O("ramka", "doukrycia");
     }
