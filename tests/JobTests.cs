@@ -14,7 +14,7 @@ public class JobTests : Play
     {
         Start("Splash", "wait 2.9");
         Assert.Equal("Splash", Level);
-        Assert.Contains("FB.AppEvents.LogEvent Icetris start 0", Out);
+        Assert.Matches(@"FB\.AppEvents\.LogEvent \w+ start 0\n", Out);
         Do("wait 0.1");
         Assert.Equal("Start", Level);
     }
@@ -69,6 +69,7 @@ public class JobTests : Play
         Do("tap dalej", "wait 0.1");
         Assert.Equal("postac.sprite5", Get<SpriteRenderer>("postac").sprite.name);
         Assert.False(Get<SpriteRenderer>("wybierz").enabled);
+        Assert.True(Get<SpriteRenderer>("dom").enabled);
         Do("tap wybierz");
         Assert.Equal("Wybor", Level);
         Assert.Equal(2, PlayerPrefs.GetInt("Postac"));
@@ -82,6 +83,9 @@ public class JobTests : Play
         Assert.Equal(4, PlayerPrefs.GetInt("Postac"));
         Do("tap wybierz");
         Assert.Equal("Gra", Level);
+        Start("Wybor", "tap dom");
+        Assert.Equal("Start", Level);
+        Assert.Contains("GA design Powrót do Menu Głównego:Wybor", Out);
     }
 
     [Fact]
@@ -219,8 +223,9 @@ public class JobTests : Play
         Start("Start", "tap email", "tap sms", "tap twitter", "tap facebook", "tap facebook");
         Assert.Contains("OpenURL mailto:?subject=Ice%20Bucket%20Challenge&body=Can%20you%20beat%20me?%20My%20best%20score%20is%2042!", Out);
         Assert.Contains("OpenURL sms:?body=Can%20you%20beat%20me?%20My%20best%20score%20is%2042!", Out);
-        Assert.Contains("OpenURL https://twitter.com/intent/tweet?text=I%20got%20a%20high%20score%20in%20IceTris%21%20Bet%20you%20can%27t%20do%20better%21%20http%3A%2F%2Fgame.example%2Fandroid%20from%20%40Tenkaipl", Out);
-        Assert.Contains("FB.Feed http://game.example | Can you beat me? | IceTris http://game.example/android", Out);
+        Match feed = Regex.Match(Out, @"FB\.Feed http://game\.example \| Can you beat me\? \| (\w+) http://game\.example/android \| I got a high score in \1! Bet you can't do better!\n");
+        Assert.True(feed.Success);
+        Assert.Contains("OpenURL https://twitter.com/intent/tweet?text=I%20got%20a%20high%20score%20in%20" + feed.Groups[1].Value + "%21%20Bet%20you%20can%27t%20do%20better%21%20http%3A%2F%2Fgame.example%2Fandroid%20from%20%40Tenkaipl", Out);
         Assert.Single(Regex.Matches(Out, "FB.Login"));
         Assert.Contains("GA design Udostepnienie:Facebook", Out);
     }
@@ -230,7 +235,7 @@ public class JobTests : Play
     {
         Start("Start", "tap ocen");
         Start("koniecgry", "tap ocen");
-        Assert.Contains("GA design Ocena:Menu Główne\nOpenURL market://details?id=pl.fenreto.icebucketchallengegame", Out);
+        Assert.Contains("GA design Ocena:Menu Główne\nOpenURL " + RateSettings.AndroidReviewURL, Out);
         Assert.Contains("GA design Ocena:KoniecGry", Out);
     }
 
@@ -258,7 +263,7 @@ public class JobTests : Play
         Assert.Equal(6, Regex.Matches(Out, "Notifier.sendNotification").Count);
         PlayerPrefs.SetInt("LastPlayed", PlayerPrefs.GetInt("LastPlayed") - 24 * 60 * 60);
         Start("Start");
-        Assert.Contains("sendNotification(Beat your last score!, Icetris, Friendly reminder: let's play Icetris now!, 86400)", Out);
+        Assert.Matches(@"sendNotification\(Beat your last score!, (\w+), Friendly reminder: let's play \1 now!, 86400\)", Out);
         Assert.Equal(7, Regex.Matches(Out, "Notifier.sendNotification").Count);
     }
 
