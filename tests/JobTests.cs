@@ -221,7 +221,7 @@ public class JobTests : Play
     {
         PlayerPrefs.SetInt("Best", 42);
         Start("Start", "tap email", "tap sms", "tap twitter", "tap facebook", "tap facebook");
-        Assert.Contains("OpenURL mailto:?subject=Ice%20Bucket%20Challenge&body=Can%20you%20beat%20me?%20My%20best%20score%20is%2042!", Out);
+        Assert.Matches(@"OpenURL mailto:\?subject=[\w%]+&body=Can%20you%20beat%20me\?%20My%20best%20score%20is%2042!\n", Out);
         Assert.Contains("OpenURL sms:?body=Can%20you%20beat%20me?%20My%20best%20score%20is%2042!", Out);
         Match feed = Regex.Match(Out, @"FB\.Feed http://game\.example \| Can you beat me\? \| (\w+) http://game\.example/android \| I got a high score in \1! Bet you can't do better!\n");
         Assert.True(feed.Success);
