@@ -45,7 +45,7 @@ public class ButtonLikeController : MonoBehaviour {
                 {
                     FB.Login();
                 }
-                else
+                else if (string.IsNullOrEmpty(response.Error))
                 {
                     // Saved immediately so the flag survives the app being closed.
                     PlayerPrefs.SetInt("FbPost", 1);

@@ -293,127 +293,127 @@ public class Gra : MonoBehaviour
             this.predkoscSpadania = 1f;
             this.czasNogi = 1.2f;
         }
-        else if (punkty > 5 && punkty < 10 && zabilem == false)
+        else if (punkty >= 5 && punkty < 10 && zabilem == false)
         {
             this.losujczas = 2;
             this.predkoscSpadania = 1.1f;
             this.czasNogi = 1.2f;
         }
-        else if (punkty > 10 && punkty < 20 && zabilem == false)
+        else if (punkty >= 10 && punkty < 20 && zabilem == false)
         {
             this.losujczas = 2;
             this.predkoscSpadania = 1.2f;
             this.czasNogi = 1.2f;
         }
-        else if (punkty > 20 && punkty < 25 && zabilem == false)
+        else if (punkty >= 20 && punkty < 25 && zabilem == false)
         {
             this.losujczas = 3;
 			this.predkoscSpadania = 1.3f;
 			this.czasNogi = 1.2f;
         }
-        else if (punkty > 25 && punkty < 30 && zabilem == false)
+        else if (punkty >= 25 && punkty < 30 && zabilem == false)
         {
             this.losujczas = 3;
             this.czasNogi = 1.1f;
             this.predkoscSpadania = 1.4f;
         }
-        else if (punkty > 30 && punkty < 35)
+        else if (punkty >= 30 && punkty < 35)
         {
             this.predkoscSpadania = 1.5f;
             this.losujczas = 4;
             this.czasNogi = 1.1f;
         }
-		else if (punkty > 35 && punkty < 40)
+		else if (punkty >= 35 && punkty < 40)
         {
             this.predkoscSpadania = 1.6f;
             this.losujczas = 4;
             this.czasNogi = 1.05f;
         }
-        else if (punkty > 40 && punkty < 45)
+        else if (punkty >= 40 && punkty < 45)
         {
             this.losujczas = 5;
             this.predkoscSpadania = 1.8f;
             this.czasNogi = 1.05f;
         }
-        else if (punkty > 45 && punkty < 55)
+        else if (punkty >= 45 && punkty < 55)
         {
             this.losujczas = 5;
             this.czasNogi = 1.0f;
 			this.predkoscSpadania = 1.8f;
         }
-        else if (punkty > 55 && punkty < 65)
+        else if (punkty >= 55 && punkty < 65)
         {
             this.losujczas = 6;
             this.czasNogi = 1.0f;
 
             this.predkoscSpadania = 2f;
         }
-        else if (punkty > 65 && punkty < 75)
+        else if (punkty >= 65 && punkty < 75)
         {
             this.predkoscSpadania = 2.2f;
             this.czasNogi = 1.0f;
             this.losujczas = 7;
         }
-		else if (punkty > 75 && punkty < 85)
+		else if (punkty >= 75 && punkty < 95)
         {
             this.predkoscSpadania = 2.3f;
             this.losujczas = 8;
             this.czasNogi = 0.9f;
         }
-        else if (punkty > 95 && punkty < 105)
+        else if (punkty >= 95 && punkty < 105)
         {
             this.predkoscSpadania = 2.4f;
             this.losujczas = 9;
             this.czasNogi = 0.85f;
         }
-        else if (punkty > 105 && punkty < 115)
+        else if (punkty >= 105 && punkty < 115)
         {
             this.predkoscSpadania = 2.5f;
             this.losujczas = 10;
             this.czasNogi = 0.9f;
         }
 
-        else if (punkty > 115 && punkty < 130)
+        else if (punkty >= 115 && punkty < 130)
         {
             this.predkoscSpadania = 2.6f;
             this.czasNogi = 0.9f;
         }
-        else if (punkty > 130 && punkty < 150)
+        else if (punkty >= 130 && punkty < 150)
         {
             this.predkoscSpadania = 2.7f;
             this.czasNogi = 0.90f;
         }
-        else if (punkty > 150 && punkty < 170)
+        else if (punkty >= 150 && punkty < 170)
         {
             this.predkoscSpadania = 2.8f;
             this.czasNogi = 0.90f;
         }
-        else if (punkty > 170 && punkty < 190)
+        else if (punkty >= 170 && punkty < 190)
         {
             this.predkoscSpadania = 2.9f;
             this.czasNogi = 0.90f;
         }
-        else if (punkty > 190 && punkty < 210)
+        else if (punkty >= 190 && punkty < 210)
         {
             this.predkoscSpadania = 3.0f;
             this.czasNogi = 0.9f;
         }
-        else if (punkty > 210 && punkty < 240)
+        else if (punkty >= 210 && punkty < 240)
         {
             this.predkoscSpadania = 3.05f;
             this.czasNogi = 0.9f;
         }
-        else if (punkty > 240 && punkty < 270)
+        else if (punkty >= 240 && punkty < 270)
         {
             this.predkoscSpadania = 3.1f;
             this.czasNogi = 0.9f;
         }
-        else if (punkty > 270 && punkty < 300)
+        else if (punkty >= 270 && punkty < 300)
         {
             this.predkoscSpadania = 3.15f;
             this.czasNogi = 0.9f;
         }
-        else if (punkty > 300)
+        else if (punkty >= 300)
         {
             this.predkoscSpadania = 3.25f;
             this.czasNogi = 0.9f;
@@ -527,6 +527,7 @@ public class Gra : MonoBehaviour
 
                 this.audio.Stop();
                 this.audio3.Stop();
+                this.audio4.Stop();
                 if (this.muzyka == 1)
                 {
                     this.audio2.Play();
@@ -557,7 +558,8 @@ public class Gra : MonoBehaviour
 
         if (this.koniecGry)
         {
-            this.Invoke("EndGame", 1f);
+            if (!this.IsInvoking("EndGame"))
+                this.Invoke("EndGame", 1f);
         }
         else
         {

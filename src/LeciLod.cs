@@ -129,7 +129,7 @@ public class LeciLod : MonoBehaviour
 				this.tmp_spad2++;
 				// Drops are spawned about every frame, because the 0.002 s threshold is below
 				// normal frame times.
-				if (this.tmp_spad2 < this.liczniklodu2) {
+				if (this.tmp_spad2 <= this.liczniklodu2) {
 
 					GameObject.Instantiate (this.woda, new Vector2 (this.lodX, 3.2f), Quaternion.Euler (0, 0, 0));
 				}
@@ -167,7 +167,7 @@ public class LeciLod : MonoBehaviour
                     break;
                 }
 				this.tmp_spad++;
-				if (this.tmp_spad < this.liczniklodu) {
+				if (this.tmp_spad <= this.liczniklodu) {
                  
                     GameObject.Instantiate(this.lod_spadaj, new Vector2(this.lodX, 3.2f), Quaternion.Euler(0, 0, 0)); 
 				} else {

@@ -87,9 +87,10 @@ public class NotificationsController : MonoBehaviour
 	/// </summary>
 	private void CreateNotification(string name, string title, string label, int time)
 	{
-		AndroidJavaObject myPlugin = new AndroidJavaObject("com.zeljkosassets.notifications.Notifier");
-		
-		myPlugin.CallStatic("sendNotification", new object [4] {name, title, label, time});
+		using (AndroidJavaObject myPlugin = new AndroidJavaObject("com.zeljkosassets.notifications.Notifier"))
+		{
+			myPlugin.CallStatic("sendNotification", new object [4] {name, title, label, time});
+		}
 	}
 
 }

@@ -19,8 +19,8 @@ public class NowaGRa2 : MonoBehaviour {
 		// without a scene reload.
 		postac = PlayerPrefs.GetInt("Postac");
 		if(postac == 0){
-			PlayerPrefs.SetInt("Postac",postac);
 			postac = 1;
+			PlayerPrefs.SetInt("Postac",postac);
 			PlayerPrefs.Save();
 		}
 		// Hidden while the shown character is locked.

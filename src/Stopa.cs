@@ -54,8 +54,8 @@ public class Stopa : MonoBehaviour {
 		// Character index chosen in the picker; 0 is treated as character 1.
 		aktGra= PlayerPrefs.GetInt("Postac");
 		if(aktGra==0){
-			PlayerPrefs.SetInt("Postac",aktGra);
 			aktGra = 1;
+			PlayerPrefs.SetInt("Postac",aktGra);
 			PlayerPrefs.Save();
 		}
 		// Tags "w1" to "w3" and "Graglowna" must exist, or the next lines throw on a null object.

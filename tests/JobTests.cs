@@ -120,6 +120,10 @@ public class JobTests : Play
             return gra.koniecGry;
         });
         Assert.Contains(new[] { "w1", "w2", "w3" }, w => Get<Blink>(w).isActive);
+        // A pause, as a finger's, while the round ends: the total still takes the score once.
+        Time.timeScale = 0;
+        Do("wait 0.5");
+        Time.timeScale = 1;
         Until(() => Level == "koniecgry");
         Assert.Equal(gra.punkty, PlayerPrefs.GetInt("Punkty"));
         Assert.Equal(gra.punkty, PlayerPrefs.GetInt("Best"));
@@ -172,7 +176,7 @@ public class JobTests : Play
         Assert.Equal(true, Get<Animator>("oblej").values["oblej"]);
         Assert.False(Get<SpriteRenderer>("napis").enabled);
         Assert.True(Get<AudioSource>("plusk").isPlaying);
-        Assert.Equal(2, Player.Objects.Count(g => g.name == "lod(Clone)"));
+        Assert.Equal(3, Player.Objects.Count(g => g.name == "lod(Clone)"));
         Assert.Contains(Player.Objects, g => g.name == "woda(Clone)");
         Do("wait 1");
         Assert.Equal(2, Regex.Matches(Out, @"\[scene koniecgry\]").Count);

@@ -17,12 +17,14 @@ public class RuleTests : Play
         Assert.Equal(1.0f, gra.predkoscSpadania);
         Assert.Equal(0.9f, gra.Losowanie(301));
         Assert.Equal(3.25f, gra.predkoscSpadania);
-        // A band edge matches no branch: the interval falls back to 1.2 and the speed stays.
-        Assert.Equal(1.2f, gra.Losowanie(30));
-        Assert.Equal(3.25f, gra.predkoscSpadania);
+        // A band edge and 85 to 95 fall in a band.
+        Assert.Equal(1.1f, gra.Losowanie(30));
+        Assert.Equal(1.5f, gra.predkoscSpadania);
+        Assert.Equal(0.9f, gra.Losowanie(90));
+        Assert.Equal(2.3f, gra.predkoscSpadania);
         gra.zabilem = true;
         Assert.Equal(1.2f, gra.Losowanie(3));
-        Assert.Equal(3.25f, gra.predkoscSpadania);
+        Assert.Equal(2.3f, gra.predkoscSpadania);
     }
 
     [Fact]

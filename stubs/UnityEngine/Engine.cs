@@ -228,7 +228,7 @@ namespace UnityEngine
 
     /// <summary>The phone's Java side: each call prints the class, the method and the arguments; one
     /// that returns an object returns a new one, and a runnable argument is run at once.</summary>
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         readonly string className;
 
@@ -243,6 +243,7 @@ namespace UnityEngine
         }
 
         public override string ToString() { return className; }
+        public void Dispose() { }
         public void Call(string methodName, params object[] args) { Do(methodName, args); }
         public T Call<T>(string methodName, params object[] args) { return (T)(object)Do(methodName, args); }
         public void CallStatic(string methodName, params object[] args) { Do(methodName, args); }

@@ -159,6 +159,11 @@ namespace UnityEngine
             Player.invokes.Add(Tuple.Create(this, methodName, Player.time + time));
         }
 
+        public bool IsInvoking(string methodName)
+        {
+            return Player.invokes.Any(i => i.Item1 == this && i.Item2 == methodName);
+        }
+
         public void StartCoroutine(IEnumerator routine)
         {
             if (Player.Step(routine))
