@@ -4,7 +4,7 @@ using GoogleMobileAds.Api;
 public class AdGoogleController : MonoBehaviour {
 
     private const string googleAdsKey = "ca-app-pub-0000000000000000/0000000000";
-    private const string tmTestId = "TEST_DEVICE_ID";
+    private const string testDeviceId = "TEST_DEVICE_ID";
 
     private static AdGoogleController _Instance;
     public bool show = false;
@@ -75,7 +75,7 @@ public class AdGoogleController : MonoBehaviour {
         DebugHelper.Log("AdMob Banner");
         bannerView = new BannerView(googleAdsKey, AdSize.SmartBanner, AdPosition.Top);
 		// Requests are marked for the listed test device.
-		AdRequest request = new AdRequest.Builder().AddTestDevice(tmTestId).Build();
+		AdRequest request = new AdRequest.Builder().AddTestDevice(testDeviceId).Build();
 		// Load the banner with the request.
 		bannerView.LoadAd(request);
 		// LateUpdate shows the interstitial once it reports loaded.

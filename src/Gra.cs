@@ -112,58 +112,58 @@ public class Gra : MonoBehaviour
         // all of them hidden.
         if (this.aktGra == 1)
         {
-            GameObject[] ChacmenpliG = GameObject.FindGameObjectsWithTag("zbyszek");
-            foreach (GameObject ChacmenG in ChacmenpliG)
+            GameObject[] objTab = GameObject.FindGameObjectsWithTag("zbyszek");
+            foreach (GameObject objW in objTab)
             {
-                ChacmenG.GetComponent<Renderer>().enabled = true;
+                objW.GetComponent<Renderer>().enabled = true;
             }
         }
         else if (this.aktGra == 2)
         {
-            GameObject[] ChacmenpliG = GameObject.FindGameObjectsWithTag("pingwin");
-            foreach (GameObject ChacmenG in ChacmenpliG)
+            GameObject[] objTab = GameObject.FindGameObjectsWithTag("pingwin");
+            foreach (GameObject objW in objTab)
             {
-                ChacmenG.GetComponent<Renderer>().enabled = true;
+                objW.GetComponent<Renderer>().enabled = true;
             }
         }
         else if (this.aktGra == 3)
         {
-            GameObject[] ChacmenpliG = GameObject.FindGameObjectsWithTag("bill");
-            foreach (GameObject ChacmenG in ChacmenpliG)
+            GameObject[] objTab = GameObject.FindGameObjectsWithTag("bill");
+            foreach (GameObject objW in objTab)
             {
-                ChacmenG.GetComponent<Renderer>().enabled = true;
+                objW.GetComponent<Renderer>().enabled = true;
             }
         }
         else if (this.aktGra == 4)
         {
-            GameObject[] ChacmenpliG = GameObject.FindGameObjectsWithTag("angry");
-            foreach (GameObject ChacmenG in ChacmenpliG)
+            GameObject[] objTab = GameObject.FindGameObjectsWithTag("angry");
+            foreach (GameObject objW in objTab)
             {
-                ChacmenG.GetComponent<Renderer>().enabled = true;
+                objW.GetComponent<Renderer>().enabled = true;
             }
         }
         else if (this.aktGra == 5)
         {
-            GameObject[] ChacmenpliG = GameObject.FindGameObjectsWithTag("house");
-            foreach (GameObject ChacmenG in ChacmenpliG)
+            GameObject[] objTab = GameObject.FindGameObjectsWithTag("house");
+            foreach (GameObject objW in objTab)
             {
-                ChacmenG.GetComponent<Renderer>().enabled = true;
+                objW.GetComponent<Renderer>().enabled = true;
             }
         }
         else if (this.aktGra == 6)
         {
-            GameObject[] ChacmenpliG = GameObject.FindGameObjectsWithTag("santa");
-            foreach (GameObject ChacmenG in ChacmenpliG)
+            GameObject[] objTab = GameObject.FindGameObjectsWithTag("santa");
+            foreach (GameObject objW in objTab)
             {
-                ChacmenG.GetComponent<Renderer>().enabled = true;
+                objW.GetComponent<Renderer>().enabled = true;
             }
         }
         else if (this.aktGra == 7)
         {
-            GameObject[] ChacmenpliG = GameObject.FindGameObjectsWithTag("walenty");
-            foreach (GameObject ChacmenG in ChacmenpliG)
+            GameObject[] objTab = GameObject.FindGameObjectsWithTag("walenty");
+            foreach (GameObject objW in objTab)
             {
-                ChacmenG.GetComponent<Renderer>().enabled = true;
+                objW.GetComponent<Renderer>().enabled = true;
             }
         }
 
@@ -505,11 +505,11 @@ public class Gra : MonoBehaviour
                 }
 
                 if (hit != null) {
-                    GameObject driveSource_go = GameObject.FindGameObjectWithTag(hit);
-                    if (driveSource_go != null) {
-                        Blink driveSource = driveSource_go.GetComponent<Blink>();
-                        if (driveSource != null) {
-                            driveSource.Play();
+                    GameObject blinkObj = GameObject.FindGameObjectWithTag(hit);
+                    if (blinkObj != null) {
+                        Blink blink = blinkObj.GetComponent<Blink>();
+                        if (blink != null) {
+                            blink.Play();
                         }
                     }
                 }

@@ -52,14 +52,14 @@ public class Koniec : MonoBehaviour {
 		// sits fully inside the view.
 		this.homeButton.transform.position = new Vector3(topLeft.x + (homeButton.GetComponent<Renderer>().bounds.size.x / 2), this.homeButton.transform.position.y, this.homeButton.transform.position.z);
 		
-		// Calculate polints to unlock character
-		int polyallpunkty = PlayerPrefs.GetInt("allpunkty");
+		// Calculate points to unlock character
+		int allpunkty = PlayerPrefs.GetInt("allpunkty");
 		// Shows the points still needed for the first character whose threshold is above the
 		// total. This assumes the characters are in ascending order. If all are unlocked, the text
 		// is left as it is.
 		foreach (Postac character in UstawieniaGry.Instance.Postaci) {
-			if (polyallpunkty < character.MinPunkty) {
-				this.txtUnlock.text = (character.MinPunkty - polyallpunkty).ToString();
+			if (allpunkty < character.MinPunkty) {
+				this.txtUnlock.text = (character.MinPunkty - allpunkty).ToString();
 				break;
 			}
 		}

@@ -75,10 +75,10 @@ public class LeciLod : MonoBehaviour
                         }
                     }
                 }
-                GameObject[] Chacmenpli = GameObject.FindGameObjectsWithTag("doukrycia");
-                foreach (GameObject Chacmen in Chacmenpli)
+                GameObject[] objTab = GameObject.FindGameObjectsWithTag("doukrycia");
+                foreach (GameObject objW in objTab)
                 {
-                    Chacmen.GetComponent<Renderer>().enabled = false;
+                    objW.GetComponent<Renderer>().enabled = false;
                 }
 
                 this.Oblej.SetBool("oblej",true);

@@ -85,11 +85,11 @@ public class NotificationsController : MonoBehaviour
 	/// <summary>
 	/// The plugin gets its arguments in the order (text, title, label, delay in seconds).
 	/// </summary>
-	private void CreateNotification(string name, string title, string label, int time)
+	private void CreateNotification(string text, string title, string label, int time)
 	{
 		using (AndroidJavaObject myPlugin = new AndroidJavaObject("com.zeljkosassets.notifications.Notifier"))
 		{
-			myPlugin.CallStatic("sendNotification", new object [4] {name, title, label, time});
+			myPlugin.CallStatic("sendNotification", new object [4] {text, title, label, time});
 		}
 	}
 

@@ -59,10 +59,10 @@ public class Stopa : MonoBehaviour {
 			PlayerPrefs.Save();
 		}
 		// Tags "w1" to "w3" and "Graglowna" must exist, or the next lines throw on a null object.
-		GameObject wiadroo = GameObject.FindWithTag("w"+nrRzedu);
-		wiadro = wiadroo.GetComponent <Wiadro>();
-		GameObject offGameObject = GameObject.FindWithTag ("Graglowna");
-		gra = offGameObject.GetComponent <Gra>();
+		GameObject wiadroObj = GameObject.FindWithTag("w"+nrRzedu);
+		wiadro = wiadroObj.GetComponent <Wiadro>();
+		GameObject graObj = GameObject.FindWithTag ("Graglowna");
+		gra = graObj.GetComponent <Gra>();
 		// Random.Range with ints excludes the max, so this gives 1 to 9. Values 1 to 4 are one
 		// kind of item and 5 to 9 the other.
 		liczbaLos = Random.Range(1,10);
