@@ -215,7 +215,7 @@ public class Gra : MonoBehaviour
         this.ileNiebieskich = 0;
 
         // Gives 1 or 2, so lane 1 spawns only on 1.
-        ktoraStopa = (int) UnityEngine.Random.Range(1, 3);
+        ktoraStopa = UnityEngine.Random.Range(1, 3);
 
         if (ktoraStopa == 1)
         {
@@ -227,7 +227,7 @@ public class Gra : MonoBehaviour
         }
 
         // Gives 2 or 3. Lane 2 spawns on 2 or when the row before last had a single object.
-        ktoraStopa = (int) UnityEngine.Random.Range(2, 4);
+        ktoraStopa = UnityEngine.Random.Range(2, 4);
 
         if (ilewRzedzieBylo2 == 1 && ilewRzedzieBylo2 == 1)
         {
@@ -245,7 +245,7 @@ public class Gra : MonoBehaviour
         }
 
         // Gives 3 or 4, so lane 3 spawns on 3 unless it is forced below.
-        ktoraStopa = (int)UnityEngine.Random.Range(3, 5);
+        ktoraStopa = UnityEngine.Random.Range(3, 5);
 
         if (ilewRzedzieBylo == 1 && ilewRzedzieBylo2 == 1)
         {
@@ -259,7 +259,7 @@ public class Gra : MonoBehaviour
         }
 
         // Draws 3 or 4. Lane 2 got the value from the previous call, and lane 3 gets this new one.
-        this.liczbaLos = (int)UnityEngine.Random.Range(3, 5);
+        this.liczbaLos = UnityEngine.Random.Range(3, 5);
 
         if (ktoraStopa == 3)
         {
@@ -282,7 +282,7 @@ public class Gra : MonoBehaviour
     public float Losowanie(int punkty)
     {
         // This random value is kept only for scores that match no branch that sets losujczas.
-        this.losujczas = (int)UnityEngine.Random.Range(1, 12);
+        this.losujczas = UnityEngine.Random.Range(1, 12);
         this.czasNogi = 1.2f;
 
         // The zabilem flag applies only up to the band below 30 points. From there on the score

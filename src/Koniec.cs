@@ -17,8 +17,8 @@ public class Koniec : MonoBehaviour {
 	/// <summary>
 	/// These start values are replaced from PlayerPrefs in Start.
 	/// </summary>
-	public int Punkty = 0x029A;
-	public int Best = 0x029A;
+	public int Punkty = 666;
+	public int Best = 666;
 	
 	// Use this for initialization
 	void Start () {

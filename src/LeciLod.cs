@@ -87,12 +87,12 @@ public class LeciLod : MonoBehaviour
 
 		if (this.oblej ) 
 		{
-			this.czas = this.czas + ((float)1 * Time.deltaTime);
-			this.czas2 = this.czas2 + ((float)1 * Time.deltaTime);
+			this.czas = this.czas + (1 * Time.deltaTime);
+			this.czas2 = this.czas2 + (1 * Time.deltaTime);
 			if (this.czas2 > 0.002f) {
 
 				// Integer Range excludes 7, so only cases 1 to 6 can occur.
-				this.liczbaLos = (int)UnityEngine.Random.Range(1, 7);
+				this.liczbaLos = UnityEngine.Random.Range(1, 7);
 				switch (this.liczbaLos) 
 				{
 				case 1:
@@ -141,7 +141,7 @@ public class LeciLod : MonoBehaviour
 			{
 
 				// Gives 1 to 6, so this switch never reaches case 7.
-				this.liczbaLos = (int)UnityEngine.Random.Range(1, 7);
+				this.liczbaLos = UnityEngine.Random.Range(1, 7);
 				switch (this.liczbaLos) 
 				{
 				case 1:

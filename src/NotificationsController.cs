@@ -77,8 +77,7 @@ public class NotificationsController : MonoBehaviour
 			// DateTime.Parse uses the current culture, so the epoch string depends on the device's
 			// date format.
 			long span = DateTime.UtcNow.Ticks - DateTime.Parse("01/01/1970 00:00:00").Ticks;
-			var seconds = Convert.ToInt32(span / TimeSpan.TicksPerSecond);
-			return seconds;
+			return Convert.ToInt32(span / TimeSpan.TicksPerSecond);
 		}
 	}
 	

@@ -42,7 +42,7 @@ public class NowaGRa2 : MonoBehaviour {
 		// Logs analytics before loading, and loads only if the current character is playable.
 		if(stanKlawisza ==4){
 			TGGAWrapper.LogEvent("NowaGra2:" + Application.loadedLevelName);
-			TGGAWrapper.LogEvent("WybranaPostać", (float) postac);
+			TGGAWrapper.LogEvent("WybranaPostać", postac);
 			if(wybor.graj){
 				Application.LoadLevel("Gra");	
 			}

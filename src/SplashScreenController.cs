@@ -19,7 +19,7 @@ public class SplashScreenController : MonoBehaviour
 	   FB.Init(delegate() 
 	    {
 	        Debug.Log("Init complete");
-	        FB.AppEvents.LogEvent ("Icetris start", (float?) 0);
+	        FB.AppEvents.LogEvent ("Icetris start", 0);
 	        return;
 	    },
 	        null,

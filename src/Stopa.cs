@@ -98,7 +98,6 @@ public class Stopa : MonoBehaviour {
 		}else{
 			
 		}
-		int stii = liczbaLos;
 		// -1 resets the sprite. Only items of kind 1 to 4 get a character-specific sprite, picked
 		// 0 or 1 at random.
 		animator.SetInteger("AktualnySprite",-1);

@@ -13,7 +13,6 @@ public class TxtPkt : MonoBehaviour {
 		renderer.sortingLayerID = 2;
 		if(Screen.height>=480){
 			guiText.fontSize = 34;
-			guiText.fontSize = 34;
 		}
 	}
 	
